@@ -1,5 +1,7 @@
 using System;
+using System.Runtime.Loader;
 using CIG;
+using UnityEngine;
 using Xunit;
 using Device = net.obnevex.consentrequester.ConsentRequester;
 
@@ -54,10 +56,15 @@ public class ConsentTests
             Environment.SetEnvironmentVariable("LANG", "en_US.UTF-8");
             Assert.False(ConsentRequester.IsLocatedInEU);
             Assert.True(ConsentRequester.IsAvailableOnPlatform);
+            // The class loads anew, as it would in the editor.
+            Application.platform = RuntimePlatform.WindowsEditor;
+            Type editors = new AssemblyLoadContext("Editor").LoadFromAssemblyPath(typeof(ConsentRequester).Assembly.Location).GetType("CIG.ConsentRequester");
+            Assert.False((bool)editors.GetProperty("IsAvailableOnPlatform").GetValue(null));
         }
         finally
         {
             Environment.SetEnvironmentVariable("LANG", locale);
+            Application.platform = RuntimePlatform.Android;
         }
     }
 }

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 namespace CIG
 {
     /// <summary>
@@ -6,8 +8,8 @@ namespace CIG
     public static class ConsentRequester
     {
         /// <summary>
-        /// Every member forwards to this instance. The static constructor always assigns it, so it
-        /// is never null after the class loads.
+        /// Every member forwards to this instance. The static constructor assigns it on Android
+        /// only; elsewhere it stays null.
         /// </summary>
         private static IConsentRequester _consentRequester;
 
@@ -15,9 +17,12 @@ namespace CIG
 
         static ConsentRequester()
         {
-            // The Android implementation is chosen with no platform check, so every call goes to
-            // Android native code on any platform.
-            _consentRequester = new AndroidConsentRequester();
+            // The native plugin exists on Android only, so in the editor and on other platforms
+            // IsAvailableOnPlatform is false and callers skip the consent calls.
+            if (Application.platform == RuntimePlatform.Android)
+            {
+                _consentRequester = new AndroidConsentRequester();
+            }
         }
 
         /// <summary>
@@ -87,8 +92,7 @@ namespace CIG
         /// </summary>
         public static bool IsAvailableOnPlatform
         {
-            // Only a null check. Because the static constructor always assigns the instance, this
-            // is always true.
+            // True only where the static constructor assigned the instance.
             get { return _consentRequester != null; }
         }
     }

@@ -42,8 +42,19 @@ namespace UnityEngine
     {
     }
 
+    public enum RuntimePlatform
+    {
+        Android,
+        WindowsEditor
+    }
+
     public static class Application
     {
+        /// <summary>
+        /// These stand-ins play the Android player, where the consent plugin lives.
+        /// </summary>
+        public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
+
         /// <summary>
         /// There is no browser here: prints the address.
         /// </summary>
