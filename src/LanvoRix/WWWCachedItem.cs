@@ -127,8 +127,7 @@ namespace LanvoRix
 		{
 			// The WWW starts loading at once, so callers must wait for it to finish before reading
 			// its data.
-			WWW www = new WWW ("file:///" + FilePath);
-			return www;
+			return new WWW ("file:///" + FilePath);
 		}
 		
 		#endregion
