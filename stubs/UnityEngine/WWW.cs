@@ -1,8 +1,6 @@
 // Stands in for Unity's engine, which can't run here: WWW reads a file:// address from disk at
 // once.
-using System;
 using System.IO;
-using System.Text;
 
 namespace UnityEngine
 {
@@ -12,23 +10,15 @@ namespace UnityEngine
         {
             try
             {
-                bytes = File.ReadAllBytes(url.Substring("file://".Length));
+                text = File.ReadAllText(url.Substring("file://".Length));
             }
-            catch (Exception ex)
+            catch (IOException)
             {
-                bytes = new byte[0];
-                error = ex.Message;
+                text = string.Empty;
             }
         }
 
-        public byte[] bytes { get; private set; }
-
-        public string text
-        {
-            get { return Encoding.UTF8.GetString(bytes); }
-        }
-
-        public string error { get; private set; }
+        public string text { get; private set; }
 
         public bool isDone
         {
